@@ -28,7 +28,7 @@ namespace BookingApp.Services.Services
             string token = getAuthToken();
 
             client = new HttpClient();
-            client.BaseAddress = new Uri("https://services.fendarex.com/");
+            client.BaseAddress = new Uri(Environment.GetEnvironmentVariable("BOOKING_API_URL") ?? BookingApp.Common.Const.Const.BaseUrl);
             if (!string.IsNullOrEmpty(token))
             {
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);

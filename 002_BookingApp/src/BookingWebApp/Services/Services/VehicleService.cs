@@ -128,11 +128,11 @@ namespace BookingWebApp.Services.Services
         }
         public async Task<ServiceBaseResModel<GetVehicleGalleryResModel>> getVehicleGallery(int vehicleId)
         {
-            return await httpServices.Get<GetVehicleGalleryResModel>(APIs.getVehicleGallery);
+            return await httpServices.Get<GetVehicleGalleryResModel>(APIs.getVehicleGallery + "?" + "vehicleId=" + vehicleId);
         }
         public async Task<ServiceBaseResModel<GetVehicleInspectionImagesResModel>> getVehicleInspectionImages(int vehicleId)
         {
-            return await httpServices.Get<GetVehicleInspectionImagesResModel>(APIs.GetVehicleInspectionImage);
+            return await httpServices.Get<GetVehicleInspectionImagesResModel>(APIs.GetVehicleInspectionImage + "?" + "vehicleId=" + vehicleId);
         }
         /// <summary>
         /// Reuses the room list request model as the filter, posted as a JSON body.

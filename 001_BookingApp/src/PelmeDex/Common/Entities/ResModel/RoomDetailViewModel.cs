@@ -187,6 +187,13 @@ namespace BookingWebApp.Common.Entities.ReqModels.User
         public string v_doc_type { get; set; }
         public IFormFile File { get; set; }
         public int UserId { get; set; }
+        public int VehicleId { get; set; }
+    }
+    public class ChangePasswordReqModel
+    {
+        public int UserId { get; set; }
+        public string? OldPassword { get; set; }
+        public string? NewPassword { get; set; }
     }
 }
 namespace BookingWebApp.Common.Entities.ReqModels.Room
@@ -199,6 +206,12 @@ namespace BookingWebApp.Common.Entities.ReqModels.Room
     {
         public List<int>? Facilities { get; set; }
         public int RoomId { get; set; }
+        public int CatId { get; set; }
+    }
+    public class AddRemainingVehicleFacByCat
+    {
+        public List<int>? Facilities { get; set; }
+        public int VehicleId { get; set; }
         public int CatId { get; set; }
     }
     /// <summary>
@@ -296,3 +309,62 @@ namespace BookingWebApp.Common.Entities.Dtos.Room
         public string MediaBaseurl { get; set; }
     }
 }
+namespace BookingWebApp.Common.Entities.ResModels.Vehicle
+{
+    public class GetVehiclesResModel : BaseResponseModel
+    {
+        public int pageNo { get; set; }
+        public int pageSize { get; set; }
+        public int totalCount { get; set; }
+        public List<BookingWebApp.Common.Entities.Dtos.Vehicle.VehicleDataModel>? data { get; set; }
+    }
+    public class GetVehicleGalleryResModel : BaseResponseModel
+    {
+        public List<BookingApp.Common.Entities.Dtos.file.FileViewModel>? data { get; set; }
+    }
+    public class GetVehicleInspectionImagesResModel : BaseResponseModel
+    {
+        public List<BookingApp.Common.Entities.Dtos.file.FileViewModel>? data { get; set; }
+    }
+}
+namespace BookingWebApp.Common.Entities.Dtos.Vehicle
+{
+    /// <summary>
+    /// Cities, Facilities and Inspections are filled by the reads only.
+    /// </summary>
+    public class VehicleDataModel
+    {
+        public int VehicleId { get; set; }
+        public int OwnerId { get; set; }
+        public string? VehicleType { get; set; }
+        public string? Description { get; set; }
+        public decimal PricePerDay { get; set; }
+        public int Franchise { get; set; }
+        public bool IsActive { get; set; }
+        public bool IsVerified { get; set; }
+        public int CreatedBy { get; set; }
+        public List<VehicleCityViewModel>? Cities { get; set; }
+        public List<CategoryWithFacilitiesViewModel>? Facilities { get; set; }
+        public List<VehicleInspectionDataModel>? Inspections { get; set; }
+    }
+    /// <summary>
+    /// Id is the link's id, the one DelVehicleCity takes.
+    /// </summary>
+    public class VehicleCityViewModel
+    {
+        public int Id { get; set; }
+        public int VehicleId { get; set; }
+        public int CityId { get; set; }
+        public string? CityName { get; set; }
+    }
+    public class VehicleInspectionDataModel
+    {
+        public int Id { get; set; }
+        public int VehicleId { get; set; }
+        public DateTime InspectionDate { get; set; }
+        public string? Remarks { get; set; }
+    }
+}
+namespace BookingWebApp.Common.Entities.ResModels.Document { }
+namespace BookingWebApp.Common.Entities.ReqModels.room { }
+namespace Room.Common.Models.ReqModel { }

@@ -28,6 +28,15 @@ namespace BookingApp.Common.Models.ReqModels.Room
     }
 }
 
+namespace BookingApp.Common.Models.ReqModels.Vehicle
+{
+    public class AddVehicleCitiesReqModel
+    {
+        public int VehicleId { get; set; }
+        public List<int>? Cities { get; set; }
+    }
+}
+
 namespace BookingApp.Common.Models.Dtos.Room
 {
     public class FacilityCatViewModel
