@@ -1,5 +1,4 @@
 using BookingApp.Common.Entities.Dtos.User;
-using BookingApp.Common.Entities.ReqModels.auth;
 using BookingApp.Common.Models.Dtos.Room;
 using BookingApp.Common.Models.ReqModels.Room;
 using BookingWebApp.Common.Entities.Dtos.Room;
@@ -27,9 +26,6 @@ namespace BookingApp.Tests
 
         async Task<RoomDetailViewModel> Read(int id) => (await api.Rooms.getRoomByRoomId(id)).model!.data!.Single();
 
-        async Task<int> NewOwner(string name) =>
-            int.Parse((await api.Users.Register(new AuthenticationReqModel { Name = name, Email = name + "@test.example", Password = "pw" })).model!.ExtraMessage);
-
         [Fact]
         public async Task CreateRoom_reads_back_whole()
         {
@@ -44,7 +40,7 @@ namespace BookingApp.Tests
         [Fact]
         public async Task Rooms_are_listed_by_owner_and_franchise()
         {
-            var owner = await NewOwner("roomowner");
+            var owner = await api.NewUser("roomowner");
             var ids = new[] { await NewRoom(owner, owner), await NewRoom(owner, owner), await NewRoom(owner) };
             var page2 = (await api.Rooms.getRoomByOwner(new GetRoomsReqModel { ownedBy = owner, pageNo = 2, pageSize = 2 })).model!;
             Assert.Equal((3, ids[2]), (page2.totalCount, page2.data!.Single().RoomId));
@@ -74,7 +70,7 @@ namespace BookingApp.Tests
         [Fact]
         public async Task Verified_room_leaves_the_verification_list()
         {
-            var franchise = await NewOwner("roomfranchise");
+            var franchise = await api.NewUser("roomfranchise");
             var id = await NewRoom(0, franchise);
             Assert.True((await api.Rooms.updateRoomStatus(id, true, false)).model!.Status);
             var room = await Read(id);
@@ -85,7 +81,7 @@ namespace BookingApp.Tests
         [Fact]
         public async Task Deleted_room_is_gone()
         {
-            var owner = await NewOwner("roomdeleter");
+            var owner = await api.NewUser("roomdeleter");
             var id = await NewRoom(owner);
             Assert.True((await api.Rooms.delRoom(id)).model!.Status);
             Assert.False((await api.Rooms.getRoomByRoomId(id)).model!.Status);

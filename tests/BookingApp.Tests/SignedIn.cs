@@ -51,6 +51,12 @@ namespace BookingApp.Tests
             return new HttpServices(new HttpContextAccessor { HttpContext = context });
         }
 
+        /// <summary>
+        /// Registers an account named name, with the email name@test.example and the password "pw".
+        /// </summary>
+        public async Task<int> NewUser(string name) =>
+            int.Parse((await Users.Register(new AuthenticationReqModel { Name = name, Email = name + "@test.example", Password = "pw" })).model!.ExtraMessage);
+
         public static IFormFile File(byte[] bytes) => new FormFile(new MemoryStream(bytes), 0, bytes.Length, "file", "photo.png");
 
         public async Task<byte[]> Media(string filepath) => await new HttpClient().GetByteArrayAsync(Account.MediaBaseurl + filepath);

@@ -11,18 +11,12 @@ namespace BookingApp.Tests
         readonly SignedIn api;
         public UserTests(SignedIn api) => this.api = api;
 
-        async Task<int> NewUser(string email)
-        {
-            var res = await api.Users.Register(new AuthenticationReqModel { Name = email, Email = email + "@test.example", Password = "pw" });
-            return int.Parse(res.model!.ExtraMessage);
-        }
-
         async Task<UserViewModel> Read(int id) => (await api.Users.getUserById(id)).model!.data.Single();
 
         [Fact]
         public async Task UpdateProfile_replaces_the_sent_fields()
         {
-            var id = await NewUser("profile");
+            var id = await api.NewUser("profile");
             var res = await api.Users.UpdateProfile(new UpdateProfileReqModel { UserId = id, Name = "Renamed", City = 3 });
             Assert.Equal("Renamed", res.model!.data!.Name);
             var user = await Read(id);
@@ -33,7 +27,7 @@ namespace BookingApp.Tests
         [Fact]
         public async Task ChangePassword_lets_only_the_new_one_in()
         {
-            var id = await NewUser("password");
+            var id = await api.NewUser("password");
             Assert.False((await api.Users.changePassword(new ChangePasswordReqModel { UserId = id, OldPassword = "bad", NewPassword = "new" })).model!.Status);
             Assert.True((await api.Users.changePassword(new ChangePasswordReqModel { UserId = id, OldPassword = "pw", NewPassword = "new" })).model!.Status);
             Assert.False((await api.Users.Login(new AuthenticationReqModel { Email = "password@test.example", Password = "pw" })).model!.Status);
@@ -74,7 +68,7 @@ namespace BookingApp.Tests
         [Fact]
         public async Task SaveLogo_sets_the_logo()
         {
-            var id = await NewUser("logo");
+            var id = await api.NewUser("logo");
             await api.Users.SaveLogo(new VerifyMerchantReqModel { File = SignedIn.File(new byte[] { 9, 8 }), v_doc_type = "logo", UserId = id });
             var logo = (await Read(id)).Logo!;
             Assert.StartsWith("logos/", logo);
@@ -101,7 +95,7 @@ namespace BookingApp.Tests
         [Fact]
         public async Task User_lists_filter_and_page()
         {
-            var boss = await NewUser("boss");
+            var boss = await api.NewUser("boss");
             var login = (await api.Users.Login(new AuthenticationReqModel { Email = "boss@test.example", Password = "pw" })).model!.data!;
             var users = new UserService(SignedIn.Http(login));
             foreach (var n in new[] { "m1", "m2", "m3" })
@@ -122,7 +116,7 @@ namespace BookingApp.Tests
         [Fact]
         public async Task Accounts_are_deactivated_and_deleted()
         {
-            var id = await NewUser("gone");
+            var id = await api.NewUser("gone");
             Assert.True((await api.Users.UpdateUserActiveStatus(new UpdateUserStatusReqModel { user_id = id, is_active = false })).model!.Status);
             var inactive = (await api.Users.getUsers(new GetUserReqModel { IsActive = false, pageNo = 1, pageSize = 1000 })).model!.data;
             Assert.Contains(inactive, u => u.UserId == id);

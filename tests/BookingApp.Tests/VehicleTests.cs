@@ -1,4 +1,3 @@
-using BookingApp.Common.Entities.ReqModels.auth;
 using BookingApp.Common.Models.ReqModels.Vehicle;
 using BookingWebApp.Common.Entities.Dtos.Vehicle;
 using BookingWebApp.Common.Entities.ReqModels.Room;
@@ -16,9 +15,6 @@ namespace BookingApp.Tests
             int.Parse((await api.Vehicles.CreateVehicle(new VehicleDataModel { VehicleType = "Van", PricePerDay = 50m, OwnerId = owner, Franchise = franchise })).model!.ExtraMessage);
 
         async Task<VehicleDataModel> Read(int id) => (await api.Vehicles.getVehicleByVehicleId(id)).model!.data!.Single();
-
-        async Task<int> NewOwner(string name) =>
-            int.Parse((await api.Users.Register(new AuthenticationReqModel { Name = name, Email = name + "@test.example", Password = "pw" })).model!.ExtraMessage);
 
         async Task<int> Upload(VerifyMerchantReqModel req, bool inspection) =>
             int.Parse((inspection ? await api.Vehicles.AddVehicleInspectionImage(req) : await api.Vehicles.AddVehicleGallery(req)).model!.ExtraMessage);
@@ -41,7 +37,7 @@ namespace BookingApp.Tests
         [Fact]
         public async Task Vehicles_are_listed_by_owner_and_franchise()
         {
-            var owner = await NewOwner("vehicleowner");
+            var owner = await api.NewUser("vehicleowner");
             var ids = new[] { await NewVehicle(owner, owner), await NewVehicle(owner), await NewVehicle(owner, owner) };
             var page1 = (await api.Vehicles.GetVehiclesByOwner(new GetRoomsReqModel { ownedBy = owner, pageNo = 1, pageSize = 2 })).model!;
             Assert.Equal((3, 2), (page1.totalCount, page1.pageSize));
@@ -53,7 +49,7 @@ namespace BookingApp.Tests
         [Fact]
         public async Task Verified_vehicle_leaves_the_verification_list()
         {
-            var franchise = await NewOwner("vehiclefranchise");
+            var franchise = await api.NewUser("vehiclefranchise");
             var id = await NewVehicle(0, franchise);
             Assert.True((await api.Vehicles.updateVehicleStatus(id, true, true)).model!.Status);
             var vehicle = await Read(id);
@@ -64,7 +60,7 @@ namespace BookingApp.Tests
         [Fact]
         public async Task Deleted_vehicle_is_gone()
         {
-            var owner = await NewOwner("vehicledeleter");
+            var owner = await api.NewUser("vehicledeleter");
             var id = await NewVehicle(owner);
             Assert.True((await api.Vehicles.delVehicle(id)).model!.Status);
             Assert.False((await api.Vehicles.getVehicleByVehicleId(id)).model!.Status);
