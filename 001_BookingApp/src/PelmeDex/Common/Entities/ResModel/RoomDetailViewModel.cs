@@ -365,6 +365,7 @@ namespace BookingWebApp.Common.Entities.Dtos.Vehicle
         public string? Remarks { get; set; }
     }
 }
+// Namespaces that the services import; no type lives in them.
 namespace BookingWebApp.Common.Entities.ResModels.Document { }
 namespace BookingWebApp.Common.Entities.ReqModels.room { }
 namespace Room.Common.Models.ReqModel { }
