@@ -37,14 +37,14 @@ namespace BookingApi
             app.MapPost(APIs.getRoomForFranchiseVerfication, (GetRoomsReqModel r) =>
                 Rooms(rooms.Where(x => x.RoomBasicInfo.Franchise == r.ownedBy && !x.RoomBasicInfo.IsVerified), r));
 
-            app.MapPost(APIs.updateRoomBasicInfo, (RoomBasicInfoUpdateReqModel r) => Change(Room(r.RoomId), x => Copy(r, x.RoomBasicInfo), "room"));
-            app.MapPost(APIs.updateRoomPolicy, (RoomPolicyUpdateReqModel r) => Change(Room(r.RoomId), x => Copy(r, x.RoomBasicInfo), "room"));
-            app.MapPost(APIs.updateRoomCapacity, (RoomCapacityViewModel r) => Change(Room(r.RoomId), x => x.RoomCapacity = r, "room"));
-            app.MapPost(APIs.updateRoomBedAndBath, (RoomBedViewModel r) => Change(Room(r.RoomId), x => x.RoomBedDetails = r, "room"));
+            app.MapPost(APIs.updateRoomBasicInfo, (RoomBasicInfoUpdateReqModel r) => EditRoom(r.RoomId, x => Copy(r, x.RoomBasicInfo)));
+            app.MapPost(APIs.updateRoomPolicy, (RoomPolicyUpdateReqModel r) => EditRoom(r.RoomId, x => Copy(r, x.RoomBasicInfo)));
+            app.MapPost(APIs.updateRoomCapacity, (RoomCapacityViewModel r) => EditRoom(r.RoomId, x => x.RoomCapacity = r));
+            app.MapPost(APIs.updateRoomBedAndBath, (RoomBedViewModel r) => EditRoom(r.RoomId, x => x.RoomBedDetails = r));
             app.MapGet(APIs.updateRoomAddress, (int roomId, int addressId) => addresses.Any(a => a.AddressId == addressId)
-                ? Change(Room(roomId), x => x.RoomBasicInfo.RoomAddress = addressId, "room") : Fail("No such address.", 404));
+                ? EditRoom(roomId, x => x.RoomBasicInfo.RoomAddress = addressId) : Fail("No such address.", 404));
             app.MapGet(APIs.updateRoomStatus, (int roomId, bool status, bool isActivated) =>
-                Change(Room(roomId), x => { x.RoomBasicInfo.IsVerified = status; x.RoomBasicInfo.IsActive = isActivated; }, "room"));
+                EditRoom(roomId, x => { x.RoomBasicInfo.IsVerified = status; x.RoomBasicInfo.IsActive = isActivated; }));
             app.MapDelete(APIs.delRoom, (int roomId) => rooms.RemoveAll(x => x.RoomBasicInfo.RoomId == roomId) > 0 ? Ok("Room deleted.") : Fail("No such room.", 404));
 
             app.MapGet(APIs.getRoomRemainingFacilitiesByCat, (int roomId, int catId) =>
@@ -99,15 +99,17 @@ namespace BookingApi
         }
 
         /// <summary>
-        /// Applies change to item, or refuses when there is no such item. A room also gets a new ModifiedAt.
+        /// Applies change to item, or refuses when there is no such item.
         /// </summary>
         static BaseResponseModel Change<T>(T? item, Action<T> change, string what) where T : class
         {
             if (item == null) return Fail("No such " + what + ".", 404);
             change(item);
-            if (item is RoomDetailViewModel room) room.RoomBasicInfo.ModifiedAt = DateTime.Now;
             return Ok("The " + what + " is updated.");
         }
+
+        BaseResponseModel EditRoom(int id, Action<RoomDetailViewModel> change) =>
+            Change(Room(id), x => { change(x); x.RoomBasicInfo.ModifiedAt = DateTime.Now; }, "room");
 
         // Facility links of rooms and vehicles alike: RoomId holds the room's or the vehicle's id.
         List<FacilityViewModel> Remaining(List<RoomFacilityViewModel> links, int owner, int cat) =>
