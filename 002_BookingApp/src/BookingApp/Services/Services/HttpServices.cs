@@ -36,6 +36,7 @@ namespace BookingApp.Services.Services
         }
         public void Dispose()
         {
+            client.Dispose();
         }
         public string getAuthToken()
         {
