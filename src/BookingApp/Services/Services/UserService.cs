@@ -72,7 +72,7 @@ namespace BookingApp.Services.Services
         {
             // An int formats as digits with an optional leading minus sign, so it needs no URL
             // escaping. The same holds for every id query below.
-            var request = await httpServices.Delete<BaseResponseModel>($"{APIs.DelMchGallery}?galleryId={Id.ToString()}");
+            var request = await httpServices.Delete<BaseResponseModel>($"{APIs.DelMchGallery}?galleryId={Id}");
 
             return request;
         }
@@ -109,7 +109,7 @@ namespace BookingApp.Services.Services
 
         public async Task<ServiceBaseResModel<BaseResponseModel>> delAddress(int AddressId)
         {
-            var request = await httpServices.Delete<BaseResponseModel>($"{APIs.DelAddress}?AddressId={AddressId.ToString()}");
+            var request = await httpServices.Delete<BaseResponseModel>($"{APIs.DelAddress}?AddressId={AddressId}");
 
             return request;
         }
@@ -119,13 +119,13 @@ namespace BookingApp.Services.Services
         /// </summary>
         public async Task<ServiceBaseResModel<GetAddressResModel>> getAddressResModel(int userId)
         {
-            var request = await httpServices.Get<GetAddressResModel>($"{APIs.GetAddress}?id={userId.ToString()}");
+            var request = await httpServices.Get<GetAddressResModel>($"{APIs.GetAddress}?id={userId}");
 
             return request;
         }
         public async Task<ServiceBaseResModel<GetMerchantGalleryResModel>> getMchGallery(int id)
         {
-            var request = await httpServices.Get<GetMerchantGalleryResModel>($"{APIs.getMchGallery}?id={id.ToString()}");
+            var request = await httpServices.Get<GetMerchantGalleryResModel>($"{APIs.getMchGallery}?id={id}");
 
             return request;
         }
@@ -135,7 +135,7 @@ namespace BookingApp.Services.Services
         /// </summary>
         public async Task<ServiceBaseResModel<BaseResponseModel>> MarkVerifiedMerchant(int merchant_id)
         {
-            var request = await httpServices.Get<BaseResponseModel>($"{APIs.MarkVerifiedMerchant}?merchant_id={merchant_id.ToString()}");
+            var request = await httpServices.Get<BaseResponseModel>($"{APIs.MarkVerifiedMerchant}?merchant_id={merchant_id}");
 
             return request;
         }
@@ -194,7 +194,7 @@ namespace BookingApp.Services.Services
 
         public async Task<ServiceBaseResModel<GetAddressResModel>> getUserAddress(int id)
         {
-            var request = await httpServices.Get<GetAddressResModel>($"{APIs.GetUserAddress}?id={id.ToString()}");
+            var request = await httpServices.Get<GetAddressResModel>($"{APIs.GetUserAddress}?id={id}");
 
             return request;
         }
@@ -212,14 +212,14 @@ namespace BookingApp.Services.Services
         /// </summary>
         public async Task<ServiceBaseResModel<BaseResponseModel>> DeleteUser(int user_id)
         {
-            var request = await httpServices.Delete<BaseResponseModel>($"{APIs.DeleteUser}?user_id={user_id.ToString()}");
+            var request = await httpServices.Delete<BaseResponseModel>($"{APIs.DeleteUser}?user_id={user_id}");
 
             return request;
         }
 
         public async Task<ServiceBaseResModel<GetUserResModel>> getUserById(int user_id)
         {
-            var request = await httpServices.Get<GetUserResModel>($"{APIs.GetUserById}?user_id={user_id.ToString()}");
+            var request = await httpServices.Get<GetUserResModel>($"{APIs.GetUserById}?user_id={user_id}");
 
             return request;
         }

@@ -56,24 +56,24 @@ namespace BookingApp.Services.Services
 
         public async Task<ServiceBaseResModel<BaseResponseModel>> delCity(int id)
         {
-            var request = await httpServices.Delete<BaseResponseModel>($"{APIs.delCity}?id={id.ToString()}");
+            var request = await httpServices.Delete<BaseResponseModel>($"{APIs.delCity}?id={id}");
 
             return request;
         }
 
         public async Task<ServiceBaseResModel<BaseResponseModel>> delDiv(int id)
         {
-            var request = await httpServices.Delete<BaseResponseModel>($"{APIs.delDiv}?id={id.ToString()}");
+            var request = await httpServices.Delete<BaseResponseModel>($"{APIs.delDiv}?id={id}");
 
             return request;
         }
 
         /// <summary>
-        /// Takes no id, unlike GetCities, and interpolates the constant alone with no query string.
+        /// Takes no id, unlike GetCities, and sends the path alone with no query string.
         /// </summary>
         public async Task<ServiceBaseResModel<GetCitiesResModel>> getAllCities()
         {
-            var request = await httpServices.Get<GetCitiesResModel>($"{APIs.getAllCities}");
+            var request = await httpServices.Get<GetCitiesResModel>(APIs.getAllCities);
 
             return request;
         }
@@ -83,21 +83,21 @@ namespace BookingApp.Services.Services
         /// </summary>
         public async Task<ServiceBaseResModel<GetDivisionsResModel>> GetAreas(int id)
         {
-            var request = await httpServices.Get<GetDivisionsResModel>($"{APIs.GetDivisions}?id={id.ToString()}");
+            var request = await httpServices.Get<GetDivisionsResModel>($"{APIs.GetDivisions}?id={id}");
 
             return request;
         }
 
         public async Task<ServiceBaseResModel<GetBedTypesResModel>> GetBedTypes()
         {
-            var request = await httpServices.Get<GetBedTypesResModel>($"{APIs.getBedTypes}");
+            var request = await httpServices.Get<GetBedTypesResModel>(APIs.getBedTypes);
 
             return request;
         }
 
         public async Task<ServiceBaseResModel<GetBussinessTypeResModel>> GetBussinessTypes()
         {
-            var request = await httpServices.Get<GetBussinessTypeResModel>($"{APIs.GetBussinessTypes}");
+            var request = await httpServices.Get<GetBussinessTypeResModel>(APIs.GetBussinessTypes);
 
             return request;
         }
@@ -107,7 +107,7 @@ namespace BookingApp.Services.Services
         /// </summary>
         public async Task<ServiceBaseResModel<GetCitiesResModel>> GetCities(int id)
         {
-            var request = await httpServices.Get<GetCitiesResModel>($"{APIs.GetCities}?id={id.ToString()}");
+            var request = await httpServices.Get<GetCitiesResModel>($"{APIs.GetCities}?id={id}");
 
             return request;
         }
@@ -128,7 +128,7 @@ namespace BookingApp.Services.Services
 
         public async Task<ServiceBaseResModel<GetProvincesResModel>> GetProvinces(int id)
         {
-            var request = await httpServices.Get<GetProvincesResModel>($"{APIs.GetProvinces}?id={id.ToString()}");
+            var request = await httpServices.Get<GetProvincesResModel>($"{APIs.GetProvinces}?id={id}");
 
             return request;
         }

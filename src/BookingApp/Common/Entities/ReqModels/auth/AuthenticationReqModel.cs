@@ -374,9 +374,9 @@ namespace BookingApp.Common.Entities.ResModels
         /// </summary>
         public ServiceBaseResModel()
         {
-            this.model = default(R)!;
-            this.error = null!;
-            this.msg = null!;
+            this.model = default(R);
+            this.error = null;
+            this.msg = null;
             this.status_code = 0;
         }
 
