@@ -1,4 +1,5 @@
 // A web app's part, done with the library's own classes against the booking API at BOOKING_API_URL.
+using BookingApp.Common.Const;
 using BookingApp.Common.Entities.ReqModels.auth;
 using BookingApp.Services.Services;
 using Microsoft.AspNetCore.Http;
@@ -10,7 +11,7 @@ var accessor = new HttpContextAccessor { HttpContext = new DefaultHttpContext() 
 var guest = new UserService(new HttpServices(accessor));
 var utils = new UtilsService(new HttpServices(accessor));
 
-var account = new AuthenticationReqModel { Name = "Example", Email = $"example{DateTime.Now.Ticks}@bookingdesk.example", Password = "example-pw", UserType = 1003 };
+var account = new AuthenticationReqModel { Name = "Example", Email = $"example{DateTime.Now.Ticks}@bookingdesk.example", Password = "example-pw", UserType = (int)Const.Roles.User };
 Console.WriteLine("Email taken: " + (await utils.IsEmailExist(account.Email)).model?.Status);
 Console.WriteLine("Register: " + await guest.Register(account));
 var login = await guest.Login(account);

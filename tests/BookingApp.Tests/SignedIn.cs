@@ -1,4 +1,5 @@
 using BookingApi;
+using BookingApp.Common.Const;
 using BookingApp.Common.Entities.Dtos.User;
 using BookingApp.Common.Entities.ReqModels.auth;
 using BookingApp.Services.Services;
@@ -28,7 +29,7 @@ namespace BookingApp.Tests
             await Api.StartAsync();
             Environment.SetEnvironmentVariable("BOOKING_API_URL", Api.Urls.First() + "/");
             var guest = new UserService(Http(null));
-            var owner = new AuthenticationReqModel { Name = "Owner", Email = "owner@test.example", Password = "secret", UserType = 1001 };
+            var owner = new AuthenticationReqModel { Name = "Owner", Email = "owner@test.example", Password = "secret", UserType = (int)Const.Roles.Admin };
             await guest.Register(owner);
             Account = (await guest.Login(owner)).model!.data!;
             var http = Http(Account);

@@ -1,3 +1,4 @@
+using BookingApp.Common.Const;
 using BookingApp.Common.Entities.Dtos.User;
 using BookingApp.Common.Entities.ReqModels.auth;
 using BookingApp.Services.Services;
@@ -83,7 +84,7 @@ namespace BookingApp.Tests
         {
             var req = new CreateUserReqModel { Name = "Shop", Email = "shop@test.example", Password = "pw", UserType = 1, ParentId = 7, BussinessName = "Shop Ltd" };
             var merchant = await Read(int.Parse((await api.Users.CreateMerchant(req)).model!.ExtraMessage));
-            Assert.Equal((1002, api.Account.UserId, 7, "Shop Ltd"), (merchant.UserType, merchant.CreatedBy, merchant.parent_id, merchant.BussinessName));
+            Assert.Equal(((int)Const.Roles.Merchant, api.Account.UserId, 7, "Shop Ltd"), (merchant.UserType, merchant.CreatedBy, merchant.parent_id, merchant.BussinessName));
             Assert.False((await api.Users.CreateStaff(req)).model!.Status);
             Assert.False((await api.Users.CreateStaff(new CreateUserReqModel { Email = "nopw@test.example" })).model!.Status);
 
@@ -108,9 +109,9 @@ namespace BookingApp.Tests
             var merchants = (await users.getMerchantsByFranchiseId(new GetUserReqModel { createdBy = boss, pageNo = 1, pageSize = 10 })).model!;
             Assert.Equal(new[] { "m1", "m2", "m3" }, merchants.data.Select(u => u.Email![..2]));
 
-            var active = (await users.getUsers(new GetUserReqModel { UserType = 1002, IsActive = true, pageNo = 1, pageSize = 1000 })).model!.data;
+            var active = (await users.getUsers(new GetUserReqModel { UserType = (int)Const.Roles.Merchant, IsActive = true, pageNo = 1, pageSize = 1000 })).model!.data;
             Assert.Contains(active, u => u.Email == "m1@test.example");
-            Assert.All(active, u => Assert.Equal(1002, u.UserType));
+            Assert.All(active, u => Assert.Equal((int)Const.Roles.Merchant, u.UserType));
         }
 
         [Fact]
